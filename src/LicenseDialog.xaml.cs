@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Data;
-using System.Security;
 using System.IO;
 using System.Windows.Forms;
 using MessageBox = System.Windows.Forms.MessageBox;
@@ -98,7 +97,7 @@ namespace dbgen
             return reg.IsMatch(email_txt.Text) && reg.IsMatch(leader_email_txt.Text);
         }
         public String GetFormatInfo(string line_break = "<br />") { 
-            string data = 
+            return
             "Application date: "+ System.DateTime.Now.ToString("yyyy.MM.dd") + line_break +
             "User name: " + first_name_txt.Text + " "+last_name_txt.Text + line_break +
             "University / Company: " + company_txt.Text + line_break +
@@ -109,7 +108,6 @@ namespace dbgen
             "How do you hear about " + Constants.NAME_[Constants.SOFTWARE_] + ": " + hear_from_txt.Text.Replace("\r\n"," ") + line_break +
             "What can " + Constants.NAME_[Constants.SOFTWARE_] + " do for you: " + used_for_txt.Text.Replace("\r\n", " ") + line_break +
             "Activation code: " + code_txt.Text;
-            return data;
         }
         private void CopyToClipboardClick(object sender, RoutedEventArgs e)
         {
